@@ -1,0 +1,6 @@
+namespace GymProd.Services
+{
+    public class MembershipService
+    {
+    }
+}
