@@ -1,0 +1,14 @@
+CREATE DATABASE IF NOT EXISTS gymdb;
+CREATE USER IF NOT EXISTS 'gymuser'@'localhost' IDENTIFIED BY 'gympass';
+GRANT ALL PRIVILEGES ON gymdb.* TO 'gymuser'@'localhost';
+
+CREATE TABLE IF NOT EXISTS gymdb.Clients (
+    Id INT AUTO_INCREMENT PRIMARY KEY,
+    Name VARCHAR(100) NOT NULL,
+    Email VARCHAR(100) NOT NULL,
+    Phone VARCHAR(30) NOT NULL,
+    PlanType VARCHAR(20) NOT NULL,
+    BaseRate DECIMAL(10,2) NOT NULL,
+    Balance DECIMAL(10,2) NOT NULL,
+    RegisterDate DATETIME NOT NULL
+);
