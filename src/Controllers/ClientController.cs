@@ -71,8 +71,8 @@ namespace GymProd.Controllers
                            Email=@Email,
                            Phone=@Phone,
                            PlanType=@PlanType,
-                           BaseRate=@Baserate,
-                           Registerdate=@RegisterDate, 
+                           BaseRate=@BaseRate,
+                           RegisterDate=@RegisterDate, 
                            Balance=@Balance 
                            where id=@id";
             using var conn = _db.GetConnection();
