@@ -88,8 +88,8 @@ namespace GymProd.Controllers
 
             await conn.OpenAsync();
             
-            int rowsaffected=await cmd.ExecuteNonQueryAsync();
-            if(rowsaffected > 0)
+            int rowsAffected=await cmd.ExecuteNonQueryAsync();
+            if(rowsAffected > 0)
             {
                 return Ok("client updated successfully");
             }
